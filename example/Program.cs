@@ -19,6 +19,7 @@ public class Program {
 	}
 	
 	public static void Main (string[] args) {
+		Application.platform = RuntimePlatform.Android;
 		DamageCar damage = BuildScene();
 		MainControl main = (MainControl)GameObject.Find("MAIN").transform.GetComponent(typeof(MainControl));
 		foreach (string tag in args) {
@@ -26,5 +27,10 @@ public class Program {
 			damage.Update();
 			Console.WriteLine(tag + ": life " + damage.life + ", MAIN's count " + main.killedCars);
 		}
+		Console.WriteLine("online " + OSHookBridge.isOnline() + ", version " + OSHookBridge.getBundleVersion() + ", url " + OSHookBridge.GetUrl());
+		OSHookBridge.TryToShowBanner();
+		Console.WriteLine("banner open " + OSHookBridge.TryCheckBannerIsOpen());
+		OSHookBridge.SendUnityMessage("MAIN", "killingCar", "");
+		Console.WriteLine("after the message, MAIN's count " + main.killedCars);
 	}
 }
