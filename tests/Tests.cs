@@ -41,6 +41,7 @@ public class Tests : IDisposable {
 			Assert.Equal(0, Killed());
 			Hit(damage, "Bullet");
 		}
+		Hit(damage, "Bullet");
 		damage.Update();
 		Transform boom = GameObject.Find("boom(Clone)").transform;
 		Assert.Equal(damage.transform, boom.parent);

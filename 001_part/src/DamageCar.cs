@@ -16,7 +16,7 @@ public class DamageCar : MonoBehaviour {
 			((trigerCar) transform.GetComponentInChildren(typeof(trigerCar))).enabled = false;
 			((CarSound) GetComponent(typeof(CarSound))).enabled = false;
 			// Setting life below zero stops this block from running again next frame, and later
-			// hits only push it further negative.
+			// hits no longer cost a life.
 			life = -1;
 			GameObject MAIN = GameObject.Find("MAIN");
 			MAIN.SendMessage("killingCar");
@@ -27,8 +27,8 @@ public class DamageCar : MonoBehaviour {
 	public virtual void OnCollisionEnter (Collision collision) {
 		GameObject obj = null;
 		obj = collision.gameObject;
-		// Only ground and bullet tags cost a life.
-		if (obj.tag == "hit_ground" || obj.tag == "Bullet") {
+		// Only ground and bullet tags cost a life, and never below zero.
+		if (life > 0 && (obj.tag == "hit_ground" || obj.tag == "Bullet")) {
 			life--;
 		}
 	}
