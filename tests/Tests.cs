@@ -131,8 +131,8 @@ public class Tests : IDisposable {
 	public void OffAndroidTheBridgeFallsBack () {
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Assert.True(OSHookBridge.isOnline());
-		Assert.Contains("Exception", OSHookBridge.GetUrl());
-		Assert.Contains("Exception", OSHookBridge.TrySendRequst("http://localhost/"));
+		Assert.Null(OSHookBridge.GetUrl());
+		Assert.Null(OSHookBridge.TrySendRequst("http://localhost/"));
 		Assert.Equal(-1, OSHookBridge.getBundleVersion());
 		TextWriter error = Console.Error;
 		StringWriter written = new StringWriter();

@@ -28,8 +28,7 @@ public class OSHookBridge
 	}
 
 	/// <summary>
-	/// On failure the exception text is returned in place of an address, so callers cannot tell an
-	/// error from a real value by null.
+	/// On failure null is returned, so callers can tell an error from a real address.
 	/// </summary>
 	public static string GetUrl()
 	{
@@ -39,10 +38,10 @@ public class OSHookBridge
 			AndroidJavaClass sdk = new AndroidJavaClass("com.appsgeyser.sdk.AppsgeyserSDK");
 			url = sdk.CallStatic<string>("getURL", new object[0]);
 		}
-		catch (Exception ex)
+		catch (Exception)
 		{
 			Debug.LogError("dont get url");
-			url = ex.ToString();
+			url = null;
 		}
 		return url;
 	}
@@ -61,8 +60,7 @@ public class OSHookBridge
 	}
 
 	/// <summary>
-	/// On failure the exception text is returned as the response; the catch inside means
-	/// TrySendRequst's null fallback is reached only if that fallback logic itself throws.
+	/// On failure null is returned, as TrySendRequst's fallback does.
 	/// </summary>
 	public static string SendRequst(string url)
 	{
@@ -72,10 +70,10 @@ public class OSHookBridge
 			AndroidJavaClass sdk = new AndroidJavaClass("com.appsgeyser.sdk.AppsgeyserSDK");
 			response = sdk.CallStatic<string>("sendRequst", new object[] { url });
 		}
-		catch (Exception ex)
+		catch (Exception)
 		{
 			Debug.LogError("cant open browser intent");
-			response = ex.ToString();
+			response = null;
 		}
 		return response;
 	}
@@ -239,8 +237,7 @@ public class OSHookBridge
 	}
 
 	/// <summary>
-	/// SendRequst already catches, so this usually returns its result, including the exception
-	/// text, rather than null.
+	/// SendRequst already catches, so this usually returns its result, which is null on failure.
 	/// </summary>
 	public static string TrySendRequst(string url)
 	{
